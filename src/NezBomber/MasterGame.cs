@@ -66,6 +66,20 @@ namespace NezBomber
             player1_Animation.play(Animations.WalkLeft, 0);
 
         }
+
+        public override void update()
+        {
+            var motion = new Vector2(_xAxisInput.value, _yAxisInput.value);
+            if (motion == Vector2.Zero)
+                return;
+
+            var animation = motion.Y < 0 ? Animations.WalkUp : motion.Y > 0 ? Animations.WalkDown : motion.X < 0 ? Animations.WalkLeft : Animations.WalkRight;
+            player1_Animation.flipX = flip = animation == Animations.WalkRight;
+            if (!player1_Animation.isAnimationPlaying(animation))
+                player1_Animation.play(animation, 0);
+
+            _mover.move(motion * 100 * Time.deltaTime, out CollisionResult collisionResult);
+        }
     }
 
 }

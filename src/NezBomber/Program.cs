@@ -20,6 +20,7 @@ namespace NezBomber
 
         protected override void Update(Microsoft.Xna.Framework.GameTime gameTime)
         {
+            base.Update(gameTime);
         }
 
     }
