@@ -50,6 +50,6 @@ namespace Nez.Tiled
 
     public class TiledMapComponent(TiledMap tiledMap, string collisionLayerName, bool shouldCreateColliders) : Component
     {
-        public int[] collisionLayer = tiledMap.layers[collisionLayerName];
+        int[] _collisionLayer = tiledMap.layers[collisionLayerName];
     }
 }
