@@ -69,6 +69,7 @@ namespace NezBomber
 
         public override void update()
         {
+            base.update();
             var motion = new Vector2(_xAxisInput.value, _yAxisInput.value);
             if (motion == Vector2.Zero)
                 return;
